@@ -10,7 +10,7 @@ public class FixedSize : MonoBehaviour {
         transform.position = Vector3.zero;
         transform.localScale = Vector3.zero;
 
-        guiTexture.pixelInset = new Rect(Screen.width * 0.75f, Screen.height * 0.1f, Screen.height * 0.3f, 0);
+        guiTexture.pixelInset = new Rect(Screen.width * 0.75f, Screen.height * 0.1f, Screen.height * 0.3f, Screen.height * 0.3f);
 	
 	}
 	

@@ -12,9 +12,8 @@ public class Snow : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-        // Translate adds this offset every frame, relative to this object's own axes; it does not
-        // set the position.
-        transform.Translate(Target.transform.position.x, Target.transform.position.y, Target.transform.position.z - 100);
+        // Stands at Target's position, 100 units back on z, every frame.
+        transform.position = new Vector3(Target.transform.position.x, Target.transform.position.y, Target.transform.position.z - 100);
 	
 	}
 }

@@ -78,8 +78,8 @@ public class TimeControl : MonoBehaviour {
 
         int minutes = (int)(MaxValue / 60);
         int seconds = (int)(MaxValue % 60);
-        // This is not hundredths: 12.5 s gives 750 % 100 = 50, shown as 00:12:50.
-        int fraction = (int)(MaxValue * 60 % 100);
+        // Hundredths: 12.25 s is shown as 00:12:25.
+        int fraction = (int)(MaxValue * 100 % 100);
 
         string timeText = string.Format("{0:00}:{1:00}:{2:00}", minutes, seconds, fraction);
 

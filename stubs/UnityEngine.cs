@@ -207,11 +207,6 @@ namespace UnityEngine {
 			position += rotation * translation;
 		}
 
-		public void Translate(float x, float y, float z)
-		{
-			Translate(new Vector3(x, y, z));
-		}
-
 		public void Rotate(Vector3 eulerAngles)
 		{
 			rotation = rotation * Quaternion.Euler(eulerAngles);
