@@ -10,8 +10,9 @@ public class MainMenu : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-        // Escape is the Android back key; on the main menu it quits the app.
-        if (Input.GetKey(KeyCode.Escape))
+        // Escape is the Android back key; pressed on the main menu, it quits the app. A key still
+        // held from the scene that loaded the menu does not count.
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
 
             Application.Quit();

@@ -151,6 +151,7 @@ namespace UnityEngine {
 					}
 				}
 			}
+			Input.keysLastFrame = new HashSet<KeyCode>(Input.keys);
 		}
 
 		// Start goes to enabled scripts of active objects not yet started, the other calls to those started.
@@ -182,6 +183,7 @@ namespace UnityEngine {
 			Input.acceleration = Vector3.zero;
 			Input.touches = new Touch[0];
 			Input.keys.Clear();
+			Input.keysLastFrame.Clear();
 			PlayerPrefs.DeleteAll();
 			Application.loadedLevelName = null;
 			Application.quitRequested = false;
@@ -346,6 +348,7 @@ namespace UnityEngine {
 		public static Vector3 acceleration;
 		public static Touch[] touches = new Touch[0];
 		public static HashSet<KeyCode> keys = new HashSet<KeyCode>();
+		internal static HashSet<KeyCode> keysLastFrame = new HashSet<KeyCode>();
 
 		public static int touchCount { get { return touches.Length; } }
 
@@ -357,6 +360,12 @@ namespace UnityEngine {
 		public static bool GetKey(KeyCode key)
 		{
 			return keys.Contains(key);
+		}
+
+		// True only on the frame the key goes down, not while it stays held.
+		public static bool GetKeyDown(KeyCode key)
+		{
+			return keys.Contains(key) && keysLastFrame.Contains(key) == false;
 		}
 	}
 

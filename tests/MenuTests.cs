@@ -8,9 +8,14 @@ public class MenuTests : SceneTest {
 	[Fact]
 	public void MainMenuOpensLevelSelectionAndBackQuits()
 	{
+		// Back, still held from the scene that loaded the menu, does not quit it.
+		Input.keys.Add(KeyCode.Escape);
+		Engine.Frame(0.1f);
 		MainMenu menu = Add<MainMenu>("MainMenu");
 		Engine.Frame(0.1f);
 		Assert.False(Application.quitRequested);
+		Input.keys.Clear();
+		Engine.Frame(0.1f);
 
 		menu.Levels();
 		Assert.Equal("LevelSelection", Application.loadedLevelName);
