@@ -10,11 +10,11 @@ public class JoystickDelay : MonoBehaviour {
 
         RightJoystick.SetActive(false);
 
-        StartCoroutine(Example());
+        StartCoroutine(ShowJoystick());
 	
 	}
 
-    IEnumerator Example()
+    IEnumerator ShowJoystick()
     {
 
         // The joystick stays hidden for the first 0.2 seconds after Start, then appears.

@@ -12,11 +12,11 @@ public class Reset : MonoBehaviour {
         gameObject.rigidbody.freezeRotation = true;
         gameObject.rigidbody.isKinematic = false;
 
-        StartCoroutine(Example());
+        StartCoroutine(ReleaseBody());
 
 	}
 
-    IEnumerator Example()
+    IEnumerator ReleaseBody()
     {
 
         yield return new WaitForSeconds(1);

@@ -10,11 +10,11 @@ public class Tutorial : MonoBehaviour {
 
        PlayButton.SetActive(false);
 
-        StartCoroutine(Example());
+        StartCoroutine(ShowPlayButton());
 	
 	}
 
-    IEnumerator Example()
+    IEnumerator ShowPlayButton()
     {
 
         // The play button appears 3 seconds after the tutorial starts.
