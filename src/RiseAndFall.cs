@@ -92,7 +92,7 @@ public class RiseAndFall : MonoBehaviour {
         }
 
         // With no touches, both pressed images are hidden.
-        if ((Input.touches.Length <= 0))
+        if (Input.touches.Length <= 0)
         {
             UpButtonPressed.enabled = false;
             DownButtonPressed.enabled = false;
